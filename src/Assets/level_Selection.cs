@@ -1,5 +1,4 @@
 using UnityEngine;
-using RAIN.Core;
 
 public class level_Selection : MonoBehaviour {
 
