@@ -59,9 +59,10 @@ public class LevelCmpltGmOverDino : MonoBehaviour {
 	void Update () {
 		if (ab == 1) {
 			ab = 2;
-			TotalTime = GameObject.Find ("GameMaster").GetComponent<GameMaster> ().LevelTotalTime;
+			TotalTime = GameObject.Find ("DinoMaster").GetComponent<DinoMaster> ().totaltime;
 		}
 
+				Animal = GameObject.FindGameObjectsWithTag ("Dino");
 				totalDinos = Animal.Length;
 				TotalTime = TotalTime - Time.deltaTime;
 				tempTime = Mathf.Round (TotalTime);
@@ -125,7 +126,7 @@ public class LevelCmpltGmOverDino : MonoBehaviour {
 
 			else if (PlayerPrefs.GetInt("Enemy")==3){
 				if (Application.loadedLevel==3){
-					PlayerPrefs.SetInt("L2",1);
+					PlayerPrefs.SetInt("ZL2",1);
 				}
 				else if (Application.loadedLevel==4){
 					PlayerPrefs.SetInt("ZL3",1);

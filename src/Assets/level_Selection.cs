@@ -241,6 +241,9 @@ public class level_Selection : MonoBehaviour {
 	//end: function start
 
 	void Update () {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			isEscapeClickd = !isEscapeClickd;
+		}
 		// We check
 		// whether the goat is active or not.
 		// if the goat is active,

@@ -116,6 +116,9 @@ public class GameMaster : MonoBehaviour {
 	}
 		
 	void Update () {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			isEscapeClicked = !isEscapeClicked;
+		}
 		if (isPauseClicked == true) {
 			Time.timeScale = 0;
 
