@@ -87,7 +87,7 @@ namespace UnityEngine {
 
 	public class Behaviour : Component {
 		public bool enabled = true;
-		internal bool running { get { return enabled && gameObject.activeInHierarchy && PlayerLoop.Objects.Contains (gameObject); } }
+		internal bool running { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour {
