@@ -197,9 +197,8 @@ namespace UnityEngine {
 
 		public Vector3 eulerAngles {
 			get {
-				double m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
-				double m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-				return new Vector3 (Degrees (Math.Asin (Math.Clamp (-m12, -1, 1))), Degrees (Math.Atan2 (m02, m22)), Degrees (Math.Atan2 (m10, m11)));
+				float[] m = Matrix4x4.TRS (Vector3.zero, this, new Vector3 (1, 1, 1)).m;
+				return new Vector3 (Degrees (Math.Asin (Math.Clamp (-m[6], -1, 1))), Degrees (Math.Atan2 (m[2], m[10])), Degrees (Math.Atan2 (m[4], m[5])));
 			}
 		}
 
@@ -213,7 +212,7 @@ namespace UnityEngine {
 				return identity;
 			}
 			Vector3 f = forward.normalized;
-			return Euler (new Vector3 ((float)(-Math.Asin (f.y) * 180 / Math.PI), (float)(Math.Atan2 (f.x, f.z) * 180 / Math.PI), 0));
+			return Euler (new Vector3 (Degrees (-Math.Asin (f.y)), Degrees (Math.Atan2 (f.x, f.z)), 0));
 		}
 
 		public static Quaternion Lerp (Quaternion a, Quaternion b, float t) {
@@ -441,7 +440,9 @@ namespace UnityEngine {
 			Call (behaviours, "Update");
 			foreach (var due in invokes.Where (i => i.due <= time).ToList ()) {
 				invokes.Remove (due);
-				Call (new List<MonoBehaviour> { due.behaviour }, due.method);
+				if (due.behaviour.running) {
+					due.behaviour.Call (due.method);
+				}
 			}
 			Call (behaviours, "OnGUI");
 			clicked = null;
