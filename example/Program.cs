@@ -1,5 +1,6 @@
 // The host's part of Unity's player: it loads the first scene and runs frames, one command a line from standard input.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -22,7 +23,7 @@ public static class Program {
 		return Frames (1);
 	}
 
-	// Runs one command, then one more frame that shows its result, and tells what that frame drew.
+	// Runs one command, then one more frame that shows its result, and tells what that frame drew and the sounds its frames played.
 	public static string Do (string line) {
 		string[] words = line.Trim ().Split (' ', 2);
 		string argument = words.Length > 1 ? words[1] : "";
@@ -44,9 +45,12 @@ public static class Program {
 	}
 
 	static string Frames (int count) {
+		List<string> sounds = new List<string> ();
 		for (int i = 0; i < count && !PlayerLoop.Quit; i++) {
 			PlayerLoop.Frame ();
+			sounds.AddRange (PlayerLoop.Drawn.Where (line => line.StartsWith ("sound ")));
 		}
-		return PlayerLoop.Quit ? "quit" : string.Join ("\n  ", PlayerLoop.Drawn.Prepend (Application.loadedLevelName));
+		IEnumerable<string> drawn = PlayerLoop.Drawn.Where (line => !line.StartsWith ("sound ")).Concat (sounds);
+		return PlayerLoop.Quit ? "quit" : string.Join ("\n  ", drawn.Prepend (Application.loadedLevelName));
 	}
 }

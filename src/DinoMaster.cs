@@ -120,6 +120,13 @@ public class DinoMaster : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 
 						isEscapeClicked = !isEscapeClicked;
+			if (!isEscapeClicked) {
+				player.SetActive (true);
+				if (PlayerPrefs.GetString ("MusicOn") == "True") {
+					GetComponent<AudioSource> ().enabled = true;
+					GameObject.FindGameObjectWithTag("Truck").GetComponent<AudioSource> ().enabled=true;
+				}
+			}
 				}
 		
 		if (isPauseClicked) {
@@ -177,7 +184,7 @@ public class DinoMaster : MonoBehaviour {
 					GetComponent<AudioSource> ().enabled = false;
 					GameObject.FindGameObjectWithTag("Truck").GetComponent<AudioSource> ().enabled=false;
 				}
-								Application.LoadLevel (Application.loadedLevel);
+								isEscapeClicked = false;
 				player.SetActive(true);
 						}
 				}

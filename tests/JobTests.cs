@@ -91,8 +91,13 @@ public class JobTests {
 		Do ("wait 4", "click playStyle");
 		Assert.True (Shows ("sound GoatSound"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Enemy"));
-		Do ("click nextText", "wait 10");
+		Do ("wait 1");
+		Assert.False (Shows ("sound GoatSound"));
+		PlayerLoop.Click ("nextText");
+		PlayerLoop.Frame ();
 		Assert.True (Shows ("sound PigSound"));
+		Do ("wait 10");
+		Assert.False (Shows ("sound PigSound"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("Enemy"));
 		Assert.Null (GameObject.Find ("Goat"));
 		Transform camera = GameObject.Find ("Main Camera").transform;
@@ -171,6 +176,11 @@ public class JobTests {
 		Do ("click noStyle");
 		Assert.True (Shows ("label 剩余山羊: 2"));
 		Assert.Equal (1, Time.timeScale);
+		Do ("key Escape", "key Escape");
+		Assert.True (Shows ("label 剩余山羊: 2"));
+		Assert.True (GameObject.Find ("MapCamera").GetComponent<Camera> ().enabled);
+		Assert.True (GameObject.Find ("Player").GetComponent<FPSInputController> ().enabled);
+		Assert.True (GameObject.Find ("GameMaster").GetComponent<AudioSource> ().enabled);
 		Do ("key Escape", "click YesStyel");
 		Assert.True (PlayerLoop.Quit);
 	}
@@ -199,8 +209,11 @@ public class JobTests {
 		Do ("click ResumeStyle", "key Escape");
 		Assert.True (Shows ("button YesStyel") && Shows ("button noStyle"));
 		Do ("click noStyle");
-		Assert.True (Shows ("label Dinos Left: 3"));
-		Do ("destroy Dino", "destroy Dino", "destroy Dino");
+		Assert.True (Shows ("label Dinos Left: 2"));
+		Do ("key Escape", "key Escape");
+		DinoMaster master = GameObject.Find ("DinoMaster").GetComponent<DinoMaster> ();
+		Assert.True (master.player.activeInHierarchy && master.GetComponent<AudioSource> ().enabled);
+		Do ("destroy Dino", "destroy Dino");
 		Assert.True (Shows ("texture levelcompletedText"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("GL2"));
 	}

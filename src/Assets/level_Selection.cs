@@ -236,7 +236,7 @@ public class level_Selection : MonoBehaviour {
 		if (PlayerPrefs.GetString("MusicOn") == "False") {
 			GetComponent<AudioSource>().enabled = false;
 		}
-		ab =1;
+		ab =0;
 	}
 	//end: function start
 
@@ -341,7 +341,7 @@ public class level_Selection : MonoBehaviour {
 			}
 
 			if(animalNum == 1){
-				if(PlayerPrefs.GetString("SoundOn")=="True"){
+				if(PlayerPrefs.GetString("SoundOn")=="True" && ab != animalNum){
 					GetComponent<AudioSource>().PlayOneShot(GoatSound,1f);
 				}
 				goat.SetActive(true);
@@ -353,7 +353,7 @@ public class level_Selection : MonoBehaviour {
 
 			}
 			if(animalNum == 2){
-				if(PlayerPrefs.GetString("SoundOn")=="True"){
+				if(PlayerPrefs.GetString("SoundOn")=="True" && ab != animalNum){
 					GetComponent<AudioSource>().PlayOneShot(PigSound,1f);
 				}
 				goat.SetActive(false);
@@ -364,7 +364,7 @@ public class level_Selection : MonoBehaviour {
 				PlayerPrefs.SetInt ("Enemy",2);
 			}
 			if(animalNum == 3){
-				if(PlayerPrefs.GetString("SoundOn")=="True"){
+				if(PlayerPrefs.GetString("SoundOn")=="True" && ab != animalNum){
 					GetComponent<AudioSource>().PlayOneShot(ZebraSound,1f);
 				}
 				goat.SetActive(false);
@@ -375,7 +375,7 @@ public class level_Selection : MonoBehaviour {
 				PlayerPrefs.SetInt ("Enemy",3);
 			}
 			if(animalNum == 4){
-				if(PlayerPrefs.GetString("SoundOn")=="True"){
+				if(PlayerPrefs.GetString("SoundOn")=="True" && ab != animalNum){
 					GetComponent<AudioSource>().PlayOneShot(StagSound,1f);
 				}
 				goat.SetActive(false);
@@ -386,7 +386,7 @@ public class level_Selection : MonoBehaviour {
 				PlayerPrefs.SetInt ("Enemy",4);
 			}
 			if(animalNum == 5){
-				if(PlayerPrefs.GetString("SoundOn")=="True"){
+				if(PlayerPrefs.GetString("SoundOn")=="True" && ab != animalNum){
 					GetComponent<AudioSource>().PlayOneShot(SheepSound,1f);
 				}
 				goat.SetActive(false);
@@ -396,6 +396,7 @@ public class level_Selection : MonoBehaviour {
 				sheep.SetActive(true);
 				PlayerPrefs.SetInt ("Enemy",5);
 			}
+			ab = animalNum;
 		}//end if loop to diplay.
 
 		if (slect_Level && !isEscapeClickd) {

@@ -118,6 +118,13 @@ public class GameMaster : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 			isEscapeClicked = !isEscapeClicked;
+			if (!isEscapeClicked) {
+				GameObject.Find ("MapCamera").GetComponent<Camera> ().enabled = true;
+				GameObject.FindGameObjectWithTag ("Player").GetComponent<FPSInputController> ().enabled = true;
+				if (PlayerPrefs.GetString ("MusicOn") == "True") {
+					GetComponent<AudioSource>().enabled = true;
+				}
+			}
 		}
 		if (isPauseClicked == true) {
 			Time.timeScale = 0;
