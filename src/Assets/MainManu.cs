@@ -76,8 +76,8 @@ public class MainManu : MonoBehaviour
    
     void OnGUI()
     {
-        float rx = (float)Screen.width / native_width;
-        float ry = (float)Screen.height / native_height;
+        float rx = Screen.width / native_width;
+        float ry = Screen.height / native_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1f));
       
 

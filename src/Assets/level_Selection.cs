@@ -315,8 +315,8 @@ public class level_Selection : MonoBehaviour {
 
 	void OnGUI(){
 		// scale the interface bt screen x and scren match.
-		float xScale = (float)Screen.width / native_width;
-		float yScale = (float)Screen.height / native_height;
+		float xScale = Screen.width / native_width;
+		float yScale = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(xScale, yScale, 1)); 
 
 		if (!slect_Level && !isEscapeClickd) {
