@@ -95,7 +95,7 @@ public class DinoMaster : MonoBehaviour {
 		}
 		
 		for (int i=0; i< totalDinoInLevel;i++){
-			int spn= (int) Random.Range (0,5);
+			int spn= Random.Range (0,dinoAll.Length);
 			Instantiate(dinoAll[spn], SpawnPoints[i].transform.position,SpawnPoints[i].transform.rotation);
 			
 			

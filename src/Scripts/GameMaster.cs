@@ -57,7 +57,7 @@ public class GameMaster : MonoBehaviour {
 		isEscapeClicked = false;
 		isPauseClicked = false;
 		SpawnPoints = new GameObject[10];
-		for (int i=0; i < 10; i++) {
+		for (int i=0; i < SpawnPoints.Length; i++) {
 			SpawnPoints [i] = GameObject.Find ("spawnpoint_" + (i + 1));
 		}
 
