@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class GameMaster : MonoBehaviour {
@@ -89,7 +88,7 @@ public class GameMaster : MonoBehaviour {
 
 		if (PlayerPrefs.GetInt ("Enemy") == 1) {
 			for (int i = 0; i < 	totalanimals; i++) {
-				temppVec = new Vector3 (SpawnPoints [i].transform.position.x + UnityEngine.Random.Range(1,2), SpawnPoints [i].transform.position.y, SpawnPoints [i].transform.position.z);
+				temppVec = new Vector3 (SpawnPoints [i].transform.position.x + Random.Range(1,2), SpawnPoints [i].transform.position.y, SpawnPoints [i].transform.position.z);
 				Instantiate (goat, temppVec, SpawnPoints [i].transform.rotation);
 			}
 		} 
@@ -137,8 +136,8 @@ public class GameMaster : MonoBehaviour {
 
 	void OnGUI()
 	{
-		float rx = UnityEngine.Screen.width / native_width;
-		float ry = UnityEngine.Screen.height / native_height;
+		float rx = Screen.width / native_width;
+		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 		
 		if (isEscapeClicked == true &&  GetComponent<LevelCompeletedOrGameOver>().GameOver == false &&  GetComponent<LevelCompeletedOrGameOver>().Complt == false) {
