@@ -316,8 +316,7 @@ public class LevelCmpltGmOverDino : MonoBehaviour {
 						GetComponent<AudioSource> ().enabled = false;
 					}
 											playerGun.SetActive(true);
-						int currentLevel = Application.loadedLevel;
-							Application.LoadLevel (currentLevel + 1);
+							Application.LoadLevel (Application.loadedLevel + 1);
 						}
 		}
 						

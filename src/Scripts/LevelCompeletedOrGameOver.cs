@@ -284,8 +284,7 @@ public class LevelCompeletedOrGameOver : MonoBehaviour {
 					}
 					GameObject.Find ("MapCamera").GetComponent<Camera> ().enabled = true;
 					GameObject.FindGameObjectWithTag ("Player").GetComponent<FPSInputController> ().enabled = true;
-					int i = Application.loadedLevel;
-					Application.LoadLevel (i + 1);
+					Application.LoadLevel (Application.loadedLevel + 1);
 
 				}
 			}
